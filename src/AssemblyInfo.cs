@@ -8,3 +8,4 @@ using System.Runtime.CompilerServices;
 [assembly:AssemblyCopyright("Copyright (c) taldetor.net. All rights reserved.")]
 [assembly:AssemblyVersion("1.0.0.0")]
 [assembly:AssemblyDelaySign(false)]
+[assembly:InternalsVisibleTo("RefRainConfig.Tests")]
