@@ -10,7 +10,8 @@ namespace Config
 	/// <summary>
 	/// A ComponentResourceManager that finds the resources of a culture, such as
 	/// "RefRainConfig.FrmMain.en-US.resources", inside the main assembly instead of a satellite
-	/// assembly. A culture that the main assembly lacks falls back to the neutral resources.
+	/// assembly. A culture that the main assembly lacks falls back to the neutral resources. The
+	/// culture resources hold strings alone, so the plain ResourceSet reads them.
 	/// </summary>
 	class SingleAssemblyComponentResourceManager : ComponentResourceManager
 	{
