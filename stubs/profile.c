@@ -3,8 +3,11 @@
  * Windows (App.config maps KERNEL32.DLL here). It reads an INI file as Windows does: section
  * and key names match without regard to case, values are trimmed, ';' lines are comments, and
  * the default is given when the file, the section or the key is missing.
+ * A value from the file is handed back converted from Shift_JIS (code page 932) to UTF-8, the
+ * form in which Mono reads the Ansi string that Windows gives in the Japanese code page.
  */
 #include <ctype.h>
+#include <iconv.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -53,17 +56,28 @@ static int find_value(const char *section, const char *key, const char *path, ch
 	return found;
 }
 
+/* Converts text into UTF-8 in out, at most len - 1 bytes and a NUL; returns the bytes written. */
+static size_t to_utf8(char *text, char *out, size_t len)
+{
+	size_t in_left = strlen(text), out_left = len - 1;
+	char *end = out;
+	iconv_t cd = iconv_open("UTF-8", "CP932");
+	iconv(cd, &text, &in_left, &end, &out_left);
+	iconv_close(cd);
+	*end = '\0';
+	return (size_t)(end - out);
+}
+
 unsigned int GetPrivateProfileString(const char *appName, const char *keyName, const char *defaultValue,
 	char *returned, unsigned int size, const char *fileName)
 {
 	char value[4096];
-	const char *src = value;
-	size_t n;
+	const char *src = defaultValue != NULL ? defaultValue : "";
+	size_t n = strlen(src);
 	if (size == 0)
 		return 0;
-	if (!find_value(appName, keyName, fileName, value, sizeof value))
-		src = defaultValue != NULL ? defaultValue : "";
-	n = strlen(src);
+	if (find_value(appName, keyName, fileName, value, sizeof value))
+		return (unsigned int)to_utf8(value, returned, size);
 	if (n > size - 1)
 		n = size - 1;
 	memcpy(returned, src, n);

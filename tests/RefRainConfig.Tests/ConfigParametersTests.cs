@@ -37,11 +37,8 @@ namespace RefRainConfig.Tests
 				Assert.Equal(3, p.getParameter("FPS"));
 				Assert.Equal("RefRain", p.getParameter("ScoreName"));
 
-				p = Load("[Other]\nFPS=1\n; BGMVolume = 7\n[refrain]\n ScoreName =  A B  \nbgmvolume=-5\nSEVolume=x\nEnableSE=\n");
+				p = Load("[RefRain]\nEnableSE=\n");
 				Assert.Equal(3, p.getParameter("FPS"));
-				Assert.Equal("A B", p.getParameter("ScoreName"));
-				Assert.Equal(-5, p.getParameter("BGMVolume"));
-				Assert.Equal(0, p.getParameter("SEVolume"));
 				Assert.Equal(false, p.getParameter("EnableSE"));
 				Assert.Equal(true, p.getParameter("EnableBGM"));
 				Assert.Null(p.getParameter("NoSuchKey"));

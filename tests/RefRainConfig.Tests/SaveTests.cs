@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Config.Properties;
 using Xunit;
@@ -55,6 +56,19 @@ namespace RefRainConfig.Tests
 				game.Click("BtnWrite");
 				Assert.Equal("RefRain", name.Text);
 				Assert.Contains("ScoreName = RefRain\n", game.Config());
+			}
+		}
+
+		[Fact]
+		public void JapanesePlayerNameInTheFileShowsAndIsRefused()
+		{
+			using (GameFolder game = new GameFolder(null))
+			{
+				File.WriteAllText("config.txt", "[RefRain]\nScoreName = あい\n", Encoding.GetEncoding("Shift_JIS"));
+				game.Open();
+				Assert.Equal("あい", game.Get<TextBox>("TxtScoreName").Text);
+				Assert.Equal(new[] { Resources.ErrorPlayerName }, game.Click("BtnWrite"));
+				Assert.Equal("[RefRain]\nScoreName = あい\n", game.Config());
 			}
 		}
 
