@@ -30,7 +30,7 @@ namespace RefRainConfig.Tests
 			Directory.SetCurrentDirectory(Dir);
 			if (config != null)
 			{
-				File.WriteAllText("config.txt", "[RefRain]\n" + config);
+				File.WriteAllText("config.txt", "[RefRain]\n" + config, System.Text.Encoding.GetEncoding("Shift_JIS"));
 			}
 		}
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using Config.Properties;
 using Xunit;
@@ -62,9 +61,8 @@ namespace RefRainConfig.Tests
 		[Fact]
 		public void JapanesePlayerNameInTheFileShowsAndIsRefused()
 		{
-			using (GameFolder game = new GameFolder(null))
+			using (GameFolder game = new GameFolder("ScoreName = あい\n"))
 			{
-				File.WriteAllText("config.txt", "[RefRain]\nScoreName = あい\n", Encoding.GetEncoding("Shift_JIS"));
 				game.Open();
 				Assert.Equal("あい", game.Get<TextBox>("TxtScoreName").Text);
 				Assert.Equal(new[] { Resources.ErrorPlayerName }, game.Click("BtnWrite"));
