@@ -84,6 +84,7 @@ namespace RefRainConfig
             Assembly assm = System.Reflection.Assembly.GetExecutingAssembly();
             StreamReader sr = new StreamReader(assm.GetManifestResourceStream(template[language]), System.Text.Encoding.GetEncoding("Shift_JIS"));
 			string cfg = sr.ReadToEnd();
+			sr.Close();
 
 			foreach (ConfigParameter p in parameterList)
 			{
